@@ -189,12 +189,10 @@ namespace PrintExt.Extensions
                 // Shift_JIS keeps Japanese names readable when InPutEx reads them back.
                 Encoding enc = Encoding.GetEncoding("Shift_JIS");
 
-                // The true argument opens the file for appending. An existing file keeps its
-                // content, and this export, header included, is added after it.
-                objWriter = new StreamWriter(_FileName, true, enc);
-                // WriteLine adds another CRLF after the last row's, so the file ends with an empty
-                // line.
-                objWriter.WriteLine(sAppendLine);
+                // The false argument overwrites an existing file.
+                objWriter = new StreamWriter(_FileName, false, enc);
+                // The file ends with the last row's CRLF.
+                objWriter.Write(sAppendLine);
                 objWriter.Close();
                 return true;
             }
