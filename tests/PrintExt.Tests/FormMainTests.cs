@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using TaskPaneControl;
@@ -32,7 +33,7 @@ namespace PrintExt.Tests
 		{
 			PdfDocument doc = new PdfDocument();
 			for (int i = 0; i < pages; i++)
-				doc.AddPage().Width = 100 + i;
+				doc.AddPage().Width = XUnit.FromPoint(100 + i);
 			string path = Path.Combine(ui.Dir, name);
 			doc.Save(path);
 			return path;
@@ -207,17 +208,25 @@ namespace PrintExt.Tests
 					bitmap.Save(png, ImageFormat.Png);
 				}
 				string gone = ui.File("gone.txt", Bytes);
-				ui.AddFiles(txt, png, gone);
+				ui.AddFiles(txt, png, Pdf(ui, "two.pdf", 2), gone);
 				File.Delete(gone);
 				ui.Click("buttonXPPrint");
-				Assert.Equal(new[] { "終了", "終了", "エラー　ファイルが存在しません。（A0001）" }, ui.Column(9));
+				Assert.Equal(new[] { "終了", "終了", "終了", "エラー　ファイルが存在しません。（A0001）" }, ui.Column(9));
 				Assert.Equal("終了しました。", ui.Messages.Last());
 				Assert.False(File.Exists(txt + ".$$$"));
-				string[] jobs = Ui.WaitForJobs(2);
-				Assert.Equal(2, jobs.Length);
-				string pdf = Path.Combine(ui.Dir, "printed.pdf");
-				Run("ps2pdf", Path.ChangeExtension(jobs[0], ".data") + " " + pdf);
-				string text = Run("pdftotext", pdf + " -");
+				string[] jobs = Ui.WaitForJobs(3);
+				Assert.Equal(3, jobs.Length);
+				Assert.Single(jobs, j => File.ReadAllText(j).Contains("page-ranges=1-2"));
+				// The text and the image come as PostScript from the PrintDocument.
+				string[] postScript = jobs.Select(j => Path.ChangeExtension(j, ".data")).Where(d => File.ReadAllText(d).StartsWith("%!PS")).ToArray();
+				Assert.Equal(2, postScript.Length);
+				string text = "";
+				foreach (string data in postScript)
+				{
+					string pdf = Path.Combine(ui.Dir, "printed.pdf");
+					Run("ps2pdf", data + " " + pdf);
+					text += Run("pdftotext", pdf + " -");
+				}
 				Assert.Contains("日本語の印刷テスト", text);
 				Assert.Contains("二行目です", text);
 			}
