@@ -94,6 +94,18 @@ namespace PrintExt.Tests
 		}
 
 		[Fact]
+		public void AFileWithoutAnExtensionIsAddedBesideTheOthers()
+		{
+			using (Ui ui = new Ui())
+			{
+				ui.AddFiles(ui.File("a.txt", Bytes), ui.File("README", Bytes));
+				Assert.Equal(new[] { "a.txt", "README" }, ui.Column(3));
+				Assert.Equal(new[] { "", "" }, new[] { ui.Column(5)[1], ui.Column(7)[1] });
+				Assert.Empty(ui.Messages);
+			}
+		}
+
+		[Fact]
 		public void AFolderAddsEveryFileUnderIt()
 		{
 			using (Ui ui = new Ui())

@@ -401,8 +401,9 @@ namespace PrintExt.Extensions
 			catch
 			{
 				// Fallback reads the extension's default ProgID and then that ProgID's open
-				// command; if either key is missing, cmdLine stays empty.
-				regkey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(ext);
+				// command; if either key is missing, cmdLine stays empty. A file without an extension
+				// has no class key, as on Windows (Mono's registry would open its root for ".").
+				regkey = ext == "." ? null : Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(ext);
 				if (regkey != null)
 				{
 					String str = (string)regkey.GetValue("");
