@@ -53,7 +53,7 @@ namespace PinkieControls
 		private void InitializeComponent()
 		{
 			this._components = new System.ComponentModel.Container();
-			this.timer = new System.Windows.Forms.Timer();
+			this.timer = new System.Windows.Forms.Timer(this._components);
 			this.timer.Tick += new System.EventHandler(timer_Tick);
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(292, 266);

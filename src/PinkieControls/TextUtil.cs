@@ -47,6 +47,8 @@ namespace PinkieControls
             // Only the width and height of the rounded bounds are kept; the offset within the
             // layout area is dropped.
             Rectangle measureRect = Rectangle.Round(stringRegions[0].GetBounds(graphics));
+            sf.Dispose();
+            stringRegions[0].Dispose();
 
             return new Size(measureRect.Width, measureRect.Height);
 

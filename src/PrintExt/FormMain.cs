@@ -2221,17 +2221,17 @@ namespace PrintExt
 				}
 				StreamReader fileToPrint = new StreamReader(TextFile,vu);
 				stringToPrint = fileToPrint.ReadToEnd();
+				fileToPrint.Close();
+				fileToPrint.Dispose();
+				// Only the ".$$$" side file is deleted; the user's source file is never removed
+				// here. Its text is already read, so it goes before printing, which may fail.
+				if(Path.GetExtension(TextFile)==".$$$")
+					if(File.Exists(TextFile))
+						System.IO.File.Delete(TextFile);
 				pd.Print();
 				System.Threading.Thread.Sleep(1000);
 				pd.Dispose();
 				pd=null;
-				fileToPrint.Close();
-				fileToPrint.Dispose();
-				// Only the ".$$$" side file is deleted; the user's source file is never removed
-				// here.
-				if(Path.GetExtension(TextFile)==".$$$")
-					if(File.Exists(TextFile))
-						System.IO.File.Delete(TextFile);
 			}
 			catch ( Exception ex )
 			{
@@ -3315,6 +3315,7 @@ namespace PrintExt
 		}
 		private void toolStripMenuSaveExcel_Click(object sender, System.EventArgs e)
 		{
+			FormLoading vFormLoading = null;
 			try
 			{
 				if (table.RowCount==0)
@@ -3355,7 +3356,7 @@ namespace PrintExt
 				if ( vSFD.ShowDialog() == DialogResult.OK )
 				{
 					//待機画面構築
-					FormLoading vFormLoading = new FormLoading();
+					vFormLoading = new FormLoading();
 					vFormLoading.Show();
 					// Refresh paints the waiting form before the export blocks the UI thread.
 					vFormLoading.Refresh();
@@ -3371,6 +3372,9 @@ namespace PrintExt
 			}
 			catch (Exception ex)
 			{
+				// The waiting window is closed before the error is shown.
+				if (vFormLoading != null)
+					vFormLoading.Close();
 				Extensions.MsgBox.Show(this,ex.Message,"エラー");
 				return ;
 			}
@@ -3378,6 +3382,7 @@ namespace PrintExt
 
 		private void toolStripMenuSaveTSV_Click(object sender, System.EventArgs e)
 		{
+			FormLoading vFormLoading = null;
 			try
 			{
 				if (table.RowCount==0)
@@ -3411,7 +3416,7 @@ namespace PrintExt
 				if ( vSFD.ShowDialog() == DialogResult.OK )
 				{
 					//待機画面構築
-					FormLoading vFormLoading = new FormLoading();
+					vFormLoading = new FormLoading();
 					vFormLoading.Show();
 					vFormLoading.Refresh();
 					vFormLoading.Select();
@@ -3424,6 +3429,9 @@ namespace PrintExt
 			}
 			catch (Exception ex)
 			{
+				// The waiting window is closed before the error is shown.
+				if (vFormLoading != null)
+					vFormLoading.Close();
 				Extensions.MsgBox.Show(this,ex.Message,"エラー");
 				return;
 			}
@@ -3431,6 +3439,7 @@ namespace PrintExt
 
 		private void toolStripMenuLoad_Click(object sender, System.EventArgs e)
 		{
+			FormLoading vFormLoading = null;
 			try
 			{
 				OpenFileDialog vOfd = new OpenFileDialog();
@@ -3455,7 +3464,7 @@ namespace PrintExt
 					table.TableModel = new TableModel();
 					LastID = 0;
 					//待機画面構築
-					FormLoading vFormLoading = new FormLoading();
+					vFormLoading = new FormLoading();
 					vFormLoading.Show();
 					vFormLoading.Refresh();
 					vFormLoading.Select();
@@ -3488,6 +3497,9 @@ namespace PrintExt
 			}
 			catch (Exception ex)
 			{
+				// The waiting window is closed before the error is shown.
+				if (vFormLoading != null)
+					vFormLoading.Close();
 				Extensions.MsgBox.Show(this,ex.Message,"エラー");
 				return;
 			}

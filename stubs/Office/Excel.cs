@@ -1,5 +1,5 @@
-// Stand-in for the Excel interop assembly: workbooks are read and written with NPOI (.xls as the old
-// binary format, anything else as .xlsx), and a sheet prints by handing its workbook file to CUPS.
+// Stand-in for the Excel interop assembly: workbooks are read and written with NPOI (xlExcel9795 as the
+// old binary format, xlOpenXMLWorkbook as .xlsx), and a sheet prints by handing its workbook file to CUPS.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -98,13 +98,13 @@ namespace Microsoft.Office.Interop.Excel
         public Sheets Worksheets => Sheets;
 
         /// <summary>
-        /// Writes the workbook: a .xls name in the binary format, any other in .xlsx. The format and
-        /// the other options are not used.
+        /// Writes the workbook in the format of the first option, whatever the name's extension, as
+        /// Excel does. The other options are not used.
         /// </summary>
         public void SaveAs(object Filename, params object[] Options)
         {
             string f = Path.GetFullPath((string)Filename);
-            bool xls = Path.GetExtension(f).Equals(".xls", StringComparison.OrdinalIgnoreCase);
+            bool xls = Equals(Options[0], XlFileFormat.xlExcel9795);
             IWorkbook o = xls == (Book is HSSFWorkbook) ? Book : CopyTo(xls ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook());
             using (FileStream s = File.Create(f))
             {

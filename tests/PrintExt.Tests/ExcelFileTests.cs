@@ -20,6 +20,7 @@ namespace PrintExt.Tests
 		[Theory]
 		[InlineData("list.xlsx")]
 		[InlineData("list.xls")]
+		[InlineData("LIST.XLS")]
 		public void ListSavedAsExcelLoadsBackAsItWas(string name)
 		{
 			using (Ui ui = new Ui())
@@ -28,6 +29,8 @@ namespace PrintExt.Tests
 				ui.Table.TableModel[1, 9].Text = "終了";
 				string path = Path.Combine(ui.Dir, name);
 				Assert.True(new ExcelFile { table = ui.Table }.OutPutEx(path));
+				// An .xls name gets the old binary format, whose files start D0 CF.
+				Assert.Equal(name.EndsWith("s", System.StringComparison.OrdinalIgnoreCase), File.ReadAllBytes(path)[0] == 0xD0);
 				string[][] before = Enumerable.Range(2, 8).Select(ui.Column).ToArray();
 				ui.Click("buttonXPClear");
 				Assert.True(new ExcelFile { table = ui.Table }.InPutEx(path));

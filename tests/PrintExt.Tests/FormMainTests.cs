@@ -94,14 +94,25 @@ namespace PrintExt.Tests
 		}
 
 		[Fact]
-		public void AFileWithoutAnExtensionIsAddedBesideTheOthers()
+		public void FilesWithoutAnOpenCommandAreAddedBesideTheOthers()
 		{
-			using (Ui ui = new Ui())
+			// A class whose open command key has no default value, as a delegate-execute handler's.
+			Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(".pxt").SetValue("", "pxtfile");
+			Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(@"pxtfile\shell\open\command").SetValue("DelegateExecute", "x");
+			try
 			{
-				ui.AddFiles(ui.File("a.txt", Bytes), ui.File("README", Bytes));
-				Assert.Equal(new[] { "a.txt", "README" }, ui.Column(3));
-				Assert.Equal(new[] { "", "" }, new[] { ui.Column(5)[1], ui.Column(7)[1] });
-				Assert.Empty(ui.Messages);
+				using (Ui ui = new Ui())
+				{
+					ui.AddFiles(ui.File("a.txt", Bytes), ui.File("README", Bytes), ui.File("b.pxt", Bytes));
+					Assert.Equal(new[] { "a.txt", "README", "b.pxt" }, ui.Column(3));
+					Assert.Equal(new[] { "", "", "" }, new[] { ui.Column(5)[1], ui.Column(7)[1], ui.Column(8)[2] });
+					Assert.Empty(ui.Messages);
+				}
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(".pxt");
+				Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree("pxtfile");
 			}
 		}
 
@@ -337,6 +348,18 @@ namespace PrintExt.Tests
 				ui.Click("toolStripMenuLoad");
 				Assert.Equal(before, Enumerable.Range(2, 8).Select(ui.Column).ToArray());
 				Assert.Equal(new object[] { 0, 1, 2 }, Enumerable.Range(0, 3).Select(r => ui.Table.TableModel[r, 0].Data).ToArray());
+				// A line with fewer fields leaves the rest of its row empty.
+				File.WriteAllText(tsv, lines[0] + "\r\n" + lines[1] + "\r\n0\tFalse\t" + ui.Dir + "/d.txt\td.txt\r\n", Encoding.GetEncoding("shift_jis"));
+				ui.DialogAnswer = tsv;
+				ui.Click("toolStripMenuLoad");
+				Assert.Equal(new[] { "あ.txt", "d.txt" }, ui.Column(3));
+				Assert.Equal(new[] { "テキストファイル", "" }, ui.Column(7));
+				// A list that cannot be written gives its error and closes the waiting window.
+				ui.Messages.Clear();
+				ui.DialogAnswer = "/proc/list.tsv";
+				ui.Click("toolStripMenuSaveTSV");
+				Assert.NotEqual(new[] { "終了しました。" }, ui.Messages);
+				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FormLoading);
 			}
 		}
 

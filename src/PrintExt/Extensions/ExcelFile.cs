@@ -172,9 +172,9 @@ namespace PrintExt.Extensions
                 content.Paste(System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 System.Windows.Forms.Clipboard.Clear();
 
-                // Any extension other than .xlsx or .xls is still saved in the .xlsx format under
-                // the given name.
-                switch (Path.GetExtension(FileName))
+                // The extension is matched in any case; any other than .xlsx or .xls is still saved
+                // in the .xlsx format under the given name.
+                switch (Path.GetExtension(FileName).ToLower())
                 {
                     case ".xlsx":
                         workbook.SaveAs(FileName
@@ -344,6 +344,8 @@ namespace PrintExt.Extensions
             }
             catch (Exception err)
             {
+                // Redraw is let go again when a cell cannot be read or a row added.
+                table.EndUpdate();
                 throw err;
             }
         }

@@ -260,9 +260,8 @@ namespace PrintExt.Extensions
 			Item.FileName = System.IO.Path.GetFileName(FileName);
 			//拡張子
 			Item.Ext = System.IO.Path.GetExtension(FileName);
-			// The match is case-sensitive, so ".EXE" or ".LNK" falls through to the association
-			// lookup.
-			switch (Item.Ext)
+			// The match ignores case, so ".EXE" or ".LNK" also gets empty fields.
+			switch (Item.Ext.ToLower())
 			{
 				// Shortcuts, binaries, scripts and ".db" files get empty application fields
 				// instead of a lookup.
@@ -342,7 +341,7 @@ namespace PrintExt.Extensions
 				ext = "." + ext;
 			string cmdLine = "";
 			string appName = "";
-			Microsoft.Win32.RegistryKey regkey;
+			Microsoft.Win32.RegistryKey regkey = null;
 
 			// 拡張子が関連付けられているかの確認
 			try
@@ -383,7 +382,7 @@ namespace PrintExt.Extensions
 					String.Format("Applications\\{0}\\shell\\open\\command", appName));
 					if (regkey != null)
 					{
-						cmdLine = (string)regkey.GetValue("");
+						cmdLine = (string)regkey.GetValue("", "");
 						regkey.Close();
 					}
 					else
@@ -400,6 +399,9 @@ namespace PrintExt.Extensions
 			}
 			catch
 			{
+				// A key still open when a lookup failed, e.g. an OpenWithList without MRUList.
+				if (regkey != null)
+					regkey.Close();
 				// Fallback reads the extension's default ProgID and then that ProgID's open
 				// command; if either key is missing, cmdLine stays empty. A file without an extension
 				// has no class key, as on Windows (Mono's registry would open its root for ".").
@@ -412,7 +414,7 @@ namespace PrintExt.Extensions
 						String.Format("{0}\\shell\\open\\command", str));
 					if (regkey != null)
 					{
-						cmdLine = (string)regkey.GetValue("");
+						cmdLine = (string)regkey.GetValue("", "");
 						regkey.Close();
 					}
 				}

@@ -218,7 +218,6 @@ namespace PrintExt.Extensions
                 this.table.BeginUpdate();
                 int intLineNum = 0;
                 int recount = 0;
-                PrintItem pItem = new PrintItem();
 
                 StreamReader objReader = new StreamReader(_FileName, Encoding.GetEncoding("Shift-JIS"));
                 // Peek returns -1 at the end of the stream.
@@ -231,6 +230,8 @@ namespace PrintExt.Extensions
                     }
                     else
                     {
+                        // Each line starts from an empty item, so fields it lacks stay empty.
+                        PrintItem pItem = new PrintItem();
                         // The loop runs over the fields the line has. Fields past index 10 are
                         // ignored.
                         for (int i = 0; i < getColumn.Length; i++)
@@ -304,6 +305,8 @@ namespace PrintExt.Extensions
             }
             catch (System.Exception er)
             {
+                // Redraw is let go again when a line cannot be read or added.
+                this.table.EndUpdate();
                 throw er;
             }
 		}
