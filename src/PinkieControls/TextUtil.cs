@@ -30,7 +30,7 @@ namespace PinkieControls
 
             // 対象範囲を作成
             RectangleF layoutArea = new RectangleF(
-                0, 0, (float)size.Width, (float)size.Height);
+                0, 0, size.Width, size.Height);
 
             // 格納先を作成
             CharacterRange[] stringRanges = new

@@ -2106,7 +2106,7 @@ namespace PrintExt
 					return;
 				pdDoc=(Acrobat.AcroPDDoc)AcrobatApp.GetPDDoc();
 				AcrobatApp.SetViewMode(2);
-				if(AcrobatApp.PrintPages(0,pdDoc.GetNumPages()-1,(short)2,0,0)==false)
+				if(AcrobatApp.PrintPages(0,pdDoc.GetNumPages()-1,2,0,0)==false)
 					return;
 				Thread.Sleep(1000);
 				if(AcrobatApp.Close(1)==false)
@@ -2754,7 +2754,7 @@ namespace PrintExt
 							// The user's 1-based range becomes 0-based here. Example: start 2, end
 							// 5 prints indexes 1 to 4. An end of 0 was turned into the page count
 							// above.
-							if(AcrobatApp.PrintPages(vStart-1,vEndPage-1,(short)2,0,0)==false)
+							if(AcrobatApp.PrintPages(vStart-1,vEndPage-1,2,0,0)==false)
 							{
 								this.table.TableModel[i,9].Text="エラー　PDFファイルを印刷することができませんでした。（C0003）";
 								continue ;
@@ -3365,7 +3365,7 @@ namespace PrintExt
 					// The exporter reads rows straight from this table, so the column order it
 					// expects is the one set in the constructor.
 					vExcelFile.table=this.table;
-					vExcelFile.OutPutEx((string)vSFD.FileName);
+					vExcelFile.OutPutEx(vSFD.FileName);
 					vFormLoading.Close();
 					Extensions.MsgBox.Show(this,"終了しました。");
 				}
@@ -3422,7 +3422,7 @@ namespace PrintExt
 					vFormLoading.Select();
 					Extensions.TSV vTSV = new Extensions.TSV();
 					vTSV.table=this.table;
-					vTSV.OutPutEx((string)vSFD.FileName);
+					vTSV.OutPutEx(vSFD.FileName);
 					vFormLoading.Close();
 					Extensions.MsgBox.Show(this,"終了しました。");
 				}

@@ -18,7 +18,7 @@ namespace PrintExt.Extensions
             string desc = r.GetRegistry(PrinterName);
             if (desc != null)
             {
-                string[] str = desc.ToString().Split(',');
+                string[] str = desc.Split(',');
                 if (str.Length >= 2)
                 {
                     desc = str[1];

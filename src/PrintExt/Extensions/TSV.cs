@@ -280,8 +280,8 @@ namespace PrintExt.Extensions
                         // The cell order must match the table's column order and the field order
                         // OutPutEx writes.
                         XPTable.Models.Cell[] rc = {
-                                                      new XPTable.Models.Cell((object)recount),
-                                                      new XPTable.Models.Cell((object)false),
+                                                      new XPTable.Models.Cell(recount),
+                                                      new XPTable.Models.Cell(false),
                                                       new XPTable.Models.Cell(pItem.FullPath),
                                                       new XPTable.Models.Cell(pItem.FileName),
                                                       new XPTable.Models.Cell(pItem.Ext),
@@ -290,7 +290,7 @@ namespace PrintExt.Extensions
                                                       new XPTable.Models.Cell(pItem.AppName),
                                                       new XPTable.Models.Cell(pItem.CommandLine),
                                                       new XPTable.Models.Cell(pItem.Log),
-                                                      new XPTable.Models.Cell((object)false)
+                                                      new XPTable.Models.Cell(false)
                                                    };
                         r = new XPTable.Models.Row(rc);
                         table.TableModel.Rows.Add(r);
