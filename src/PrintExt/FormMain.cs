@@ -2100,16 +2100,16 @@ namespace PrintExt
 			{
 				Acrobat.AcroApp AcrobatApplication=new Acrobat.AcroAppClass();
 				AcrobatApplication.Hide();
-				Acrobat.AcroAVDocClass AcrobatApp=new Acrobat.AcroAVDocClass();
+				Acrobat.AcroAVDocClass AcrobatAVDoc=new Acrobat.AcroAVDocClass();
 				Acrobat.AcroPDDoc pdDoc=new Acrobat.AcroPDDocClass();
-				if(AcrobatApp.Open(PDFFile,"")==false)
+				if(AcrobatAVDoc.Open(PDFFile,"")==false)
 					return;
-				pdDoc=(Acrobat.AcroPDDoc)AcrobatApp.GetPDDoc();
-				AcrobatApp.SetViewMode(2);
-				if(AcrobatApp.PrintPages(0,pdDoc.GetNumPages()-1,2,0,0)==false)
+				pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
+				AcrobatAVDoc.SetViewMode(2);
+				if(AcrobatAVDoc.PrintPages(0,pdDoc.GetNumPages()-1,2,0,0)==false)
 					return;
 				Thread.Sleep(1000);
-				if(AcrobatApp.Close(1)==false)
+				if(AcrobatAVDoc.Close(1)==false)
 					return;
 				AcrobatApplication.CloseAllDocs();
 				AcrobatApplication.Exit();
@@ -2188,7 +2188,7 @@ namespace PrintExt
 				Hnx8.ReadJEnc.FileReader vreader = new Hnx8.ReadJEnc.FileReader(vFileInfo);
 				vreader.ReadJEnc=Hnx8.ReadJEnc.ReadJEnc.JP;
 				Hnx8.ReadJEnc.CharCode vChar = vreader.Read(vFileInfo);
-				System.Text.Encoding vu = vChar.GetEncoding();
+				System.Text.Encoding vEncoding = vChar.GetEncoding();
 				//テキスト　改行が「\r」または「\n」だけのテキストを「\r\n」に置換。
 				string RText=vreader.Text;
 				pd.DocumentName = TextFile;
@@ -2200,7 +2200,7 @@ namespace PrintExt
 					if (RText.IndexOf("\r")!=-1)
 					{
 						RText=RText.Replace("\r","\r\n");
-						StreamWriter sw = new StreamWriter(TextFile + ".$$$", false, vu);
+						StreamWriter sw = new StreamWriter(TextFile + ".$$$", false, vEncoding);
 						sw.Write(RText);
 						sw.Close();
 						sw.Dispose();
@@ -2211,7 +2211,7 @@ namespace PrintExt
 						if (RText.IndexOf("\n")!=-1)
 						{
 							RText=RText.Replace("\n","\r\n");
-							StreamWriter sw = new StreamWriter(TextFile + ".$$$", false, vu);
+							StreamWriter sw = new StreamWriter(TextFile + ".$$$", false, vEncoding);
 							sw.Write(RText);
 							sw.Close();
 							sw.Dispose();
@@ -2219,7 +2219,7 @@ namespace PrintExt
 						}
 					}
 				}
-				StreamReader fileToPrint = new StreamReader(TextFile,vu);
+				StreamReader fileToPrint = new StreamReader(TextFile,vEncoding);
 				stringToPrint = fileToPrint.ReadToEnd();
 				fileToPrint.Close();
 				fileToPrint.Dispose();
@@ -2412,15 +2412,15 @@ namespace PrintExt
 							string strFilename = this.table.TableModel[i,2].Text.ToString();
 							try
 							{
-								Acrobat.AcroAVDocClass AcrobatApp=new Acrobat.AcroAVDocClass();
+								Acrobat.AcroAVDocClass AcrobatAVDoc=new Acrobat.AcroAVDocClass();
 								Acrobat.AcroPDDoc pdDoc=new Acrobat.AcroPDDocClass();
-								if(AcrobatApp.Open(strFilename,"")==false)
+								if(AcrobatAVDoc.Open(strFilename,"")==false)
 								{
 									this.table.TableModel[i,9].Text="エラー　PDFファイルを開くことができませんでした。（B0002）";
 									continue ;
 								}
-								pdDoc=(Acrobat.AcroPDDoc)AcrobatApp.GetPDDoc();
-								AcrobatApp.SetViewMode(2);
+								pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
+								AcrobatAVDoc.SetViewMode(2);
 								if(vEnd==0)
 									vEndPage=pdDoc.GetNumPages();
 								else
@@ -2584,7 +2584,7 @@ namespace PrintExt
 								}
 							
 								Thread.Sleep(1000);
-								if(AcrobatApp.Close(1)==false)
+								if(AcrobatAVDoc.Close(1)==false)
 								{
 									this.table.TableModel[i,9].Text="エラー　PDFファイルを閉じることができませんでした。（B0019）";
 									continue ;
@@ -2736,15 +2736,15 @@ namespace PrintExt
 								continue ;
 							}
 							string strFilename = this.table.TableModel[i,2].Text.ToString();
-							Acrobat.AcroAVDocClass AcrobatApp=new Acrobat.AcroAVDocClass();
+							Acrobat.AcroAVDocClass AcrobatAVDoc=new Acrobat.AcroAVDocClass();
 							Acrobat.AcroPDDoc pdDoc=new Acrobat.AcroPDDocClass();
-							if(AcrobatApp.Open(strFilename,"")==false)
+							if(AcrobatAVDoc.Open(strFilename,"")==false)
 							{
 								this.table.TableModel[i,9].Text="エラー　PDFファイルを開くことができませんでした。（C0002）";
 								continue ;
 							}
-							pdDoc=(Acrobat.AcroPDDoc)AcrobatApp.GetPDDoc();
-							AcrobatApp.SetViewMode(2);
+							pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
+							AcrobatAVDoc.SetViewMode(2);
 							// An end page of 0 means the last page of each file, so it is resolved
 							// per document.
 							if(vEnd==0)
@@ -2754,13 +2754,13 @@ namespace PrintExt
 							// The user's 1-based range becomes 0-based here. Example: start 2, end
 							// 5 prints indexes 1 to 4. An end of 0 was turned into the page count
 							// above.
-							if(AcrobatApp.PrintPages(vStart-1,vEndPage-1,2,0,0)==false)
+							if(AcrobatAVDoc.PrintPages(vStart-1,vEndPage-1,2,0,0)==false)
 							{
 								this.table.TableModel[i,9].Text="エラー　PDFファイルを印刷することができませんでした。（C0003）";
 								continue ;
 							}
 							Thread.Sleep(1000);
-							if(AcrobatApp.Close(1)==false)
+							if(AcrobatAVDoc.Close(1)==false)
 							{
 								this.table.TableModel[i,9].Text="エラー　PDFファイルを閉じることができませんでした。（C0004）";
 								continue ;
@@ -2816,8 +2816,8 @@ namespace PrintExt
 					Extensions.MsgBox.Show(this,"Excelがインストールされていません。","警告");
 					return;
 				}
-				string[] filterPDF = { ".xls",".xlsx"};
-				files = GetFiles(filterPDF);
+				string[] filterExcel = { ".xls",".xlsx"};
+				files = GetFiles(filterExcel);
 				if(files.Count==0)
 				{
 					Extensions.MsgBox.Show(this,"一覧にExcelファイルがありません。");
@@ -2980,8 +2980,8 @@ namespace PrintExt
 					Extensions.MsgBox.Show(this,"Wordがインストールされていません。","警告");
 					return;
 				}
-				string[] filterPDF = { ".doc",".docx"};
-				files = GetFiles(filterPDF);
+				string[] filterWord = { ".doc",".docx"};
+				files = GetFiles(filterWord);
 				if(files.Count==0)
 				{
 					Extensions.MsgBox.Show(this,"一覧にWordファイルがありません。");
@@ -3161,8 +3161,8 @@ namespace PrintExt
 					Extensions.MsgBox.Show(this,"PowerPointがインストールされていません。","警告");
 					return;
 				}
-				string[] filterPDF = { ".ppt",".pptx"};
-				files = GetFiles(filterPDF);
+				string[] filterPowerPoint = { ".ppt",".pptx"};
+				files = GetFiles(filterPowerPoint);
 				if(files.Count==0)
 				{
 					Extensions.MsgBox.Show(this,"一覧にPowerPointファイルがありません。");
