@@ -36,10 +36,9 @@ namespace PinkieControls
             CharacterRange[] stringRanges = new
                             CharacterRange[] { new CharacterRange(0, text.Length) };
 
-            Region[] stringRegions = new Region[1];
             sf.SetMeasurableCharacterRanges(stringRanges);
 
-            stringRegions = graphics.MeasureCharacterRanges(text,
+            Region[] stringRegions = graphics.MeasureCharacterRanges(text,
                                                 font,
                                                 layoutArea,
                                                 sf);

@@ -1368,7 +1368,6 @@ namespace PrintExt
 			try
 			{
 				table.BeginUpdate();
-				Row vRow = new Row();
 				Cell[] vCells = null;
 				foreach(Extensions.PrintItem item in _Dic.Values)
 				{
@@ -1388,7 +1387,7 @@ namespace PrintExt
 											new Cell(item.Log),
 											new Cell(false)
 									   };
-					vRow = new Row(vCells);
+					Row vRow = new Row(vCells);
 					table.TableModel.Rows.Add(vRow);
 					LastID++;
 				}
@@ -1465,10 +1464,8 @@ namespace PrintExt
 					return;
 				// vCP now points at the row below the selection, whose data becomes the copy.
 				vCP.Row++;
-				Extensions.PrintItem vItem = new Extensions.PrintItem();
-				vItem = GetData(vCP);
+				Extensions.PrintItem vItem = GetData(vCP);
 				table.BeginUpdate();
-				Row vRow = new Row();
 				Cell[] vCells = new Cell[]{
 											  new Cell(vItem.ID),
 											  new Cell(false),
@@ -1482,7 +1479,7 @@ namespace PrintExt
 											  new Cell(vItem.Log),
 											  new Cell(false)
 										  };
-				vRow = new Row(vCells);
+				Row vRow = new Row(vCells);
 				// The index is read before the insert, so the copy lands at the selection's old
 				// position and pushes the selection down by one.
 				table.TableModel.Rows.Insert(table.TableModel.Selections.SelectedItems[0].Index,vRow);
@@ -1524,10 +1521,8 @@ namespace PrintExt
 				if(vCP.Row==0)
 					return;
 				vCP.Row--;
-				Extensions.PrintItem vItem = new Extensions.PrintItem();
-				vItem = GetData(vCP);
+				Extensions.PrintItem vItem = GetData(vCP);
 				table.BeginUpdate();
-				Row vRow = new Row();
 				Cell[] vCells = new Cell[]{
 											  new Cell(vItem.ID),
 											  new Cell(false),
@@ -1541,7 +1536,7 @@ namespace PrintExt
 											  new Cell(vItem.Log),
 											  new Cell(false)
 										  };
-				vRow = new Row(vCells);
+				Row vRow = new Row(vCells);
 				// The insert is below the selection, so the row above keeps its index and vCP
 				// still points at it for the removal.
 				table.TableModel.Rows.Insert(table.TableModel.Selections.SelectedItems[0].Index+1,vRow);
@@ -2101,10 +2096,9 @@ namespace PrintExt
 				Acrobat.AcroApp AcrobatApplication=new Acrobat.AcroAppClass();
 				AcrobatApplication.Hide();
 				Acrobat.AcroAVDocClass AcrobatAVDoc=new Acrobat.AcroAVDocClass();
-				Acrobat.AcroPDDoc pdDoc=new Acrobat.AcroPDDocClass();
 				if(AcrobatAVDoc.Open(PDFFile,"")==false)
 					return;
-				pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
+				Acrobat.AcroPDDoc pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
 				AcrobatAVDoc.SetViewMode(2);
 				if(AcrobatAVDoc.PrintPages(0,pdDoc.GetNumPages()-1,2,0,0)==false)
 					return;
@@ -2413,13 +2407,12 @@ namespace PrintExt
 							try
 							{
 								Acrobat.AcroAVDocClass AcrobatAVDoc=new Acrobat.AcroAVDocClass();
-								Acrobat.AcroPDDoc pdDoc=new Acrobat.AcroPDDocClass();
 								if(AcrobatAVDoc.Open(strFilename,"")==false)
 								{
 									this.table.TableModel[i,9].Text="エラー　PDFファイルを開くことができませんでした。（B0002）";
 									continue ;
 								}
-								pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
+								Acrobat.AcroPDDoc pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
 								AcrobatAVDoc.SetViewMode(2);
 								if(vEnd==0)
 									vEndPage=pdDoc.GetNumPages();
@@ -2737,13 +2730,12 @@ namespace PrintExt
 							}
 							string strFilename = this.table.TableModel[i,2].Text.ToString();
 							Acrobat.AcroAVDocClass AcrobatAVDoc=new Acrobat.AcroAVDocClass();
-							Acrobat.AcroPDDoc pdDoc=new Acrobat.AcroPDDocClass();
 							if(AcrobatAVDoc.Open(strFilename,"")==false)
 							{
 								this.table.TableModel[i,9].Text="エラー　PDFファイルを開くことができませんでした。（C0002）";
 								continue ;
 							}
-							pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
+							Acrobat.AcroPDDoc pdDoc=(Acrobat.AcroPDDoc)AcrobatAVDoc.GetPDDoc();
 							AcrobatAVDoc.SetViewMode(2);
 							// An end page of 0 means the last page of each file, so it is resolved
 							// per document.

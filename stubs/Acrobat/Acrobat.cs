@@ -141,10 +141,6 @@ namespace Acrobat
 		PdfDocument pdf;
 		internal string Path;
 
-		public AcroPDDocClass()
-		{
-		}
-
 		internal AcroPDDocClass(string path)
 		{
 			pdf = Load(File.ReadAllBytes(path));
@@ -157,11 +153,11 @@ namespace Acrobat
 		}
 
 		/// <summary>
-		/// The number of pages, or -1 if no document is open.
+		/// The number of pages.
 		/// </summary>
 		public int GetNumPages()
 		{
-			return pdf == null ? -1 : pdf.PageCount;
+			return pdf.PageCount;
 		}
 
 		/// <summary>

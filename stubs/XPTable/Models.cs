@@ -169,10 +169,6 @@ namespace XPTable.Models
 	{
 		internal Cell[] Cells;
 
-		public Row() : this(new Cell[0])
-		{
-		}
-
 		public Row(Cell[] cells)
 		{
 			Cells = cells;

@@ -313,7 +313,6 @@ namespace PrintExt.Extensions
                         }
                     }
 
-                    Row row = new Row();
                     // The cell order here must match the table's column order and the case numbers
                     // above.
                     Cell[] arCell ={  
@@ -329,7 +328,7 @@ namespace PrintExt.Extensions
                                     ,new Cell(PrintItem.Log)
                                     ,new Cell(false)
                                     };
-                    row = new Row(arCell);
+                    Row row = new Row(arCell);
                     table.TableModel.Rows.Add(row);
 
                     RowCnt++;
@@ -361,8 +360,8 @@ namespace PrintExt.Extensions
                 // LastRow is Excel's last used row. It decides the extent of the borders, the left
                 // alignment and the print area.
                 LastRow = ws.Cells.SpecialCells(Excel.XlCellType.xlCellTypeLastCell, System.Reflection.Missing.Value).Row;
-                // Column 21 is column U, the last column given a width below.
-                LastColumn = 21;                
+                // Column U is the last column given a width below.
+                LastColumn = (int)ExcelColumn.U;                
                 
                 ws.Range[ws.Cells[1, ExcelColumn.A], ws.Cells[LastRow, LastColumn]].HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
                 // Rows up to 65535 are formatted so that rows added later below the data get the

@@ -180,10 +180,9 @@ namespace PrintExt.Extensions
 
 				#region カラムモデル
 
-				XPTable.Models.ColumnModel colModel = new XPTable.Models.ColumnModel();
 				// The array order must match PROCEDURE_POS; a column added here needs a matching
 				// enum member at the same index.
-				colModel = new XPTable.Models.ColumnModel(new XPTable.Models.Column[] { 
+				XPTable.Models.ColumnModel colModel = new XPTable.Models.ColumnModel(new XPTable.Models.Column[] { 
 						colID,
 						colChekFlg,
 						colFullPath,

@@ -276,7 +276,6 @@ namespace PrintExt.Extensions
                             }
                         }
 
-                        XPTable.Models.Row r = new XPTable.Models.Row();
                         // The cell order must match the table's column order and the field order
                         // OutPutEx writes.
                         XPTable.Models.Cell[] rc = {
@@ -292,7 +291,7 @@ namespace PrintExt.Extensions
                                                       new XPTable.Models.Cell(pItem.Log),
                                                       new XPTable.Models.Cell(false)
                                                    };
-                        r = new XPTable.Models.Row(rc);
+                        XPTable.Models.Row r = new XPTable.Models.Row(rc);
                         table.TableModel.Rows.Add(r);
                         recount++;
                         intLineNum++;
